@@ -1,0 +1,238 @@
+namespace AxiWebPDF {
+    using System;
+    using System.Windows.Forms;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Carries the OnStatus argument. The fields are public and writable, so one handler can change
+    /// what later handlers see.
+    /// </summary>
+    public class IPDFReaderEvents_OnStatusEvent {
+        public string status;
+
+        public IPDFReaderEvents_OnStatusEvent(string status) {
+            this.status = status;
+        }
+    }
+
+    public class IPDFReaderEvents_OnAddSignatureEvent {
+        public int index;
+
+        public IPDFReaderEvents_OnAddSignatureEvent(int index) {
+            this.index = index;
+        }
+    }
+
+    public class IPDFReaderEvents_OnDelSignatureEvent {
+        public int index;
+
+        public IPDFReaderEvents_OnDelSignatureEvent(int index) {
+            this.index = index;
+        }
+    }
+
+    /// <summary>
+    /// index names the signature, and effect is forwarded as the reader reports it, with no check
+    /// on either value.
+    /// </summary>
+    public class IPDFReaderEvents_OnModSignatureEvent {
+        public int index;
+
+        public bool effect;
+
+        public IPDFReaderEvents_OnModSignatureEvent(int index, bool effect) {
+            this.index = index;
+            this.effect = effect;
+        }
+    }
+
+    /// <summary>
+    /// The menu and tool click events both carry the index together with the caption, so a handler
+    /// can use either one to identify the item.
+    /// </summary>
+    public class IPDFReaderEvents_OnMenuClickEvent {
+        public int index;
+
+        public string caption;
+
+        public IPDFReaderEvents_OnMenuClickEvent(int index, string caption) {
+            this.index = index;
+            this.caption = caption;
+        }
+    }
+
+    public class IPDFReaderEvents_OnToolsClickEvent {
+        public int index;
+
+        public string caption;
+
+        public IPDFReaderEvents_OnToolsClickEvent(int index, string caption) {
+            this.index = index;
+            this.caption = caption;
+        }
+    }
+
+    public class IPDFReaderEvents_OnPageNoChangeEvent {
+        public int pageNo;
+
+        public IPDFReaderEvents_OnPageNoChangeEvent(int pageNo) {
+            this.pageNo = pageNo;
+        }
+    }
+
+    /// <summary>
+    /// key and shiftState are plain integers from the reader. They are not converted to Keys
+    /// values, so any decoding is left to the handler.
+    /// </summary>
+    public class IPDFReaderEvents_OnKeyPressEvent {
+        public int key;
+
+        public int shiftState;
+
+        public IPDFReaderEvents_OnKeyPressEvent(int key, int shiftState) {
+            this.key = key;
+            this.shiftState = shiftState;
+        }
+    }
+
+    /// <summary>
+    /// Receives the reader's COM event calls and hands each one to the parent AxPDFReader, which
+    /// raises the matching .NET event. ClassInterfaceType.None keeps COM from generating a class
+    /// interface, so the reader reaches this object only through IPDFReaderEvents.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.None)]
+    public class AxPDFReaderEventMulticaster : iWebPDF.IPDFReaderEvents {
+        
+        /// <summary>
+        /// Every callback passes this parent as the sender, so handlers see the hosting control
+        /// rather than this sink. The constructor accepts it as given, and a null parent would fail
+        /// on the first event.
+        /// </summary>
+        private AxPDFReader parent;
+        
+        public AxPDFReaderEventMulticaster(AxPDFReader parent) {
+            this.parent = parent;
+        }
+        
+        /// <summary>
+        /// Events with no data still get a fresh EventArgs, so handlers always receive a non-null
+        /// argument.
+        /// </summary>
+        public virtual void OnCreate() {
+            System.EventArgs e = new System.EventArgs();
+            parent.RaiseOnOnCreate(parent, e);
+        }
+        
+        public virtual void OnDestroy() {
+            System.EventArgs e = new System.EventArgs();
+            parent.RaiseOnOnDestroy(parent, e);
+        }
+        
+        /// <summary>
+        /// The status text is passed on as received, so handlers should expect whatever string the
+        /// reader supplies, including null or empty.
+        /// </summary>
+        public virtual void OnStatus(string status) {
+            IPDFReaderEvents_OnStatusEvent e = new IPDFReaderEvents_OnStatusEvent(status);
+            parent.RaiseOnOnStatus(parent, e);
+        }
+        
+        public virtual void OnOpen() {
+            System.EventArgs e = new System.EventArgs();
+            parent.RaiseOnOnOpen(parent, e);
+        }
+        
+        public virtual void OnClose() {
+            System.EventArgs e = new System.EventArgs();
+            parent.RaiseOnOnClose(parent, e);
+        }
+        
+        public virtual void OnAddSignature(int index) {
+            IPDFReaderEvents_OnAddSignatureEvent e = new IPDFReaderEvents_OnAddSignatureEvent(index);
+            parent.RaiseOnOnAddSignature(parent, e);
+        }
+        
+        public virtual void OnDelSignature(int index) {
+            IPDFReaderEvents_OnDelSignatureEvent e = new IPDFReaderEvents_OnDelSignatureEvent(index);
+            parent.RaiseOnOnDelSignature(parent, e);
+        }
+        
+        public virtual void OnModSignature(int index, bool effect) {
+            IPDFReaderEvents_OnModSignatureEvent e = new IPDFReaderEvents_OnModSignatureEvent(index, effect);
+            parent.RaiseOnOnModSignature(parent, e);
+        }
+        
+        public virtual void OnMenuClick(int index, string caption) {
+            IPDFReaderEvents_OnMenuClickEvent e = new IPDFReaderEvents_OnMenuClickEvent(index, caption);
+            parent.RaiseOnOnMenuClick(parent, e);
+        }
+        
+        public virtual void OnToolsClick(int index, string caption) {
+            IPDFReaderEvents_OnToolsClickEvent e = new IPDFReaderEvents_OnToolsClickEvent(index, caption);
+            parent.RaiseOnOnToolsClick(parent, e);
+        }
+        
+        public virtual void OnPageNoChange(int pageNo) {
+            IPDFReaderEvents_OnPageNoChangeEvent e = new IPDFReaderEvents_OnPageNoChangeEvent(pageNo);
+            parent.RaiseOnOnPageNoChange(parent, e);
+        }
+        
+        /// <summary>
+        /// The key data is passed on as received. Nothing is marked handled, and no value goes back
+        /// to the reader.
+        /// </summary>
+        public virtual void OnKeyPress(int key, int shiftState) {
+            IPDFReaderEvents_OnKeyPressEvent e = new IPDFReaderEvents_OnKeyPressEvent(key, shiftState);
+            parent.RaiseOnOnKeyPress(parent, e);
+        }
+        
+        public virtual void OnSnapShot() {
+            System.EventArgs e = new System.EventArgs();
+            parent.RaiseOnOnSnapShot(parent, e);
+        }
+        
+        public virtual void OnWebOpenAfter() {
+            System.EventArgs e = new System.EventArgs();
+            parent.RaiseOnOnWebOpenAfter(parent, e);
+        }
+        
+        public virtual void OnWebSaveAfter() {
+            System.EventArgs e = new System.EventArgs();
+            parent.RaiseOnOnWebSaveAfter(parent, e);
+        }
+        
+        /// <summary>
+        /// Finishing and cancelling an annotation come through as two separate events, so a handler
+        /// that must react to either outcome has to subscribe to both.
+        /// </summary>
+        public virtual void OnPostilFinish() {
+            System.EventArgs e = new System.EventArgs();
+            parent.RaiseOnOnPostilFinish(parent, e);
+        }
+        
+        public virtual void OnPostilCancel() {
+            System.EventArgs e = new System.EventArgs();
+            parent.RaiseOnOnPostilCancel(parent, e);
+        }
+    }
+
+    /// <summary>
+    /// Only the events that carry data get their own handler types; the others use the standard
+    /// EventArgs signature.
+    /// </summary>
+    public delegate void IPDFReaderEvents_OnAddSignatureEventHandler(object sender, IPDFReaderEvents_OnAddSignatureEvent e);
+
+    public delegate void IPDFReaderEvents_OnDelSignatureEventHandler(object sender, IPDFReaderEvents_OnDelSignatureEvent e);
+
+    public delegate void IPDFReaderEvents_OnKeyPressEventHandler(object sender, IPDFReaderEvents_OnKeyPressEvent e);
+
+    public delegate void IPDFReaderEvents_OnMenuClickEventHandler(object sender, IPDFReaderEvents_OnMenuClickEvent e);
+
+    public delegate void IPDFReaderEvents_OnModSignatureEventHandler(object sender, IPDFReaderEvents_OnModSignatureEvent e);
+
+    public delegate void IPDFReaderEvents_OnPageNoChangeEventHandler(object sender, IPDFReaderEvents_OnPageNoChangeEvent e);
+
+    public delegate void IPDFReaderEvents_OnStatusEventHandler(object sender, IPDFReaderEvents_OnStatusEvent e);
+
+    public delegate void IPDFReaderEvents_OnToolsClickEventHandler(object sender, IPDFReaderEvents_OnToolsClickEvent e);
+}
