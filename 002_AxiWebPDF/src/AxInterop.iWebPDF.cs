@@ -235,4 +235,176 @@ namespace AxiWebPDF {
     public delegate void IPDFReaderEvents_OnStatusEventHandler(object sender, IPDFReaderEvents_OnStatusEvent e);
 
     public delegate void IPDFReaderEvents_OnToolsClickEventHandler(object sender, IPDFReaderEvents_OnToolsClickEvent e);
+
+    /// <summary>
+    /// Hosts the reader control. Its events come through an AxPDFReaderEventMulticaster, which
+    /// CreateSink connects to the control's IPDFReaderEvents.
+    /// </summary>
+    [AxHost.ClsidAttribute("{83ca285e-c990-4da6-878d-a25056f5ef74}")]
+    public class AxPDFReader : AxHost {
+
+        private AxHost.ConnectionPointCookie cookie;
+
+        private AxPDFReaderEventMulticaster eventMulticaster;
+
+        public AxPDFReader() : base("83ca285e-c990-4da6-878d-a25056f5ef74") {
+        }
+
+        public event System.EventHandler OnCreate;
+
+        public event System.EventHandler OnDestroy;
+
+        public event IPDFReaderEvents_OnStatusEventHandler OnStatus;
+
+        public event System.EventHandler OnOpen;
+
+        public event System.EventHandler OnClose;
+
+        public event IPDFReaderEvents_OnAddSignatureEventHandler OnAddSignature;
+
+        public event IPDFReaderEvents_OnDelSignatureEventHandler OnDelSignature;
+
+        public event IPDFReaderEvents_OnModSignatureEventHandler OnModSignature;
+
+        public event IPDFReaderEvents_OnMenuClickEventHandler OnMenuClick;
+
+        public event IPDFReaderEvents_OnToolsClickEventHandler OnToolsClick;
+
+        public event IPDFReaderEvents_OnPageNoChangeEventHandler OnPageNoChange;
+
+        public new event IPDFReaderEvents_OnKeyPressEventHandler OnKeyPress;
+
+        public event System.EventHandler OnSnapShot;
+
+        public event System.EventHandler OnWebOpenAfter;
+
+        public event System.EventHandler OnWebSaveAfter;
+
+        public event System.EventHandler OnPostilFinish;
+
+        public event System.EventHandler OnPostilCancel;
+
+        /// <summary>
+        /// Like AttachInterfaces in AxXSMergServer, any failure to connect is swallowed, and the
+        /// reader then raises no events.
+        /// </summary>
+        protected override void CreateSink() {
+            try {
+                this.eventMulticaster = new AxPDFReaderEventMulticaster(this);
+                this.cookie = new AxHost.ConnectionPointCookie(this.GetOcx(), this.eventMulticaster, typeof(iWebPDF.IPDFReaderEvents));
+            }
+            catch (System.Exception) {
+            }
+        }
+
+        protected override void DetachSink() {
+            try {
+                this.cookie.Disconnect();
+            }
+            catch (System.Exception) {
+            }
+        }
+
+        internal void RaiseOnOnCreate(object sender, System.EventArgs e) {
+            if ((this.OnCreate != null)) {
+                this.OnCreate(sender, e);
+            }
+        }
+
+        internal void RaiseOnOnDestroy(object sender, System.EventArgs e) {
+            if ((this.OnDestroy != null)) {
+                this.OnDestroy(sender, e);
+            }
+        }
+
+        internal void RaiseOnOnStatus(object sender, IPDFReaderEvents_OnStatusEvent e) {
+            if ((this.OnStatus != null)) {
+                this.OnStatus(sender, e);
+            }
+        }
+
+        internal void RaiseOnOnOpen(object sender, System.EventArgs e) {
+            if ((this.OnOpen != null)) {
+                this.OnOpen(sender, e);
+            }
+        }
+
+        internal void RaiseOnOnClose(object sender, System.EventArgs e) {
+            if ((this.OnClose != null)) {
+                this.OnClose(sender, e);
+            }
+        }
+
+        internal void RaiseOnOnAddSignature(object sender, IPDFReaderEvents_OnAddSignatureEvent e) {
+            if ((this.OnAddSignature != null)) {
+                this.OnAddSignature(sender, e);
+            }
+        }
+
+        internal void RaiseOnOnDelSignature(object sender, IPDFReaderEvents_OnDelSignatureEvent e) {
+            if ((this.OnDelSignature != null)) {
+                this.OnDelSignature(sender, e);
+            }
+        }
+
+        internal void RaiseOnOnModSignature(object sender, IPDFReaderEvents_OnModSignatureEvent e) {
+            if ((this.OnModSignature != null)) {
+                this.OnModSignature(sender, e);
+            }
+        }
+
+        internal void RaiseOnOnMenuClick(object sender, IPDFReaderEvents_OnMenuClickEvent e) {
+            if ((this.OnMenuClick != null)) {
+                this.OnMenuClick(sender, e);
+            }
+        }
+
+        internal void RaiseOnOnToolsClick(object sender, IPDFReaderEvents_OnToolsClickEvent e) {
+            if ((this.OnToolsClick != null)) {
+                this.OnToolsClick(sender, e);
+            }
+        }
+
+        internal void RaiseOnOnPageNoChange(object sender, IPDFReaderEvents_OnPageNoChangeEvent e) {
+            if ((this.OnPageNoChange != null)) {
+                this.OnPageNoChange(sender, e);
+            }
+        }
+
+        internal void RaiseOnOnKeyPress(object sender, IPDFReaderEvents_OnKeyPressEvent e) {
+            if ((this.OnKeyPress != null)) {
+                this.OnKeyPress(sender, e);
+            }
+        }
+
+        internal void RaiseOnOnSnapShot(object sender, System.EventArgs e) {
+            if ((this.OnSnapShot != null)) {
+                this.OnSnapShot(sender, e);
+            }
+        }
+
+        internal void RaiseOnOnWebOpenAfter(object sender, System.EventArgs e) {
+            if ((this.OnWebOpenAfter != null)) {
+                this.OnWebOpenAfter(sender, e);
+            }
+        }
+
+        internal void RaiseOnOnWebSaveAfter(object sender, System.EventArgs e) {
+            if ((this.OnWebSaveAfter != null)) {
+                this.OnWebSaveAfter(sender, e);
+            }
+        }
+
+        internal void RaiseOnOnPostilFinish(object sender, System.EventArgs e) {
+            if ((this.OnPostilFinish != null)) {
+                this.OnPostilFinish(sender, e);
+            }
+        }
+
+        internal void RaiseOnOnPostilCancel(object sender, System.EventArgs e) {
+            if ((this.OnPostilCancel != null)) {
+                this.OnPostilCancel(sender, e);
+            }
+        }
+    }
 }
