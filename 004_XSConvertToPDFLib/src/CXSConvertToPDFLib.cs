@@ -20,7 +20,7 @@ namespace XSConvertToPDFLib
         /// returning bool give false while it is unset.
         /// </summary>
         private static bool bvalid = false;
-        private static string tmpFilePath = Environment.GetEnvironmentVariable("TEMP");
+        private static string tmpFilePath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "XSConvertToPDFLib")).FullName + Path.DirectorySeparatorChar;
 
         /// <summary>
         /// Returns 1 when unlicensed, -1 when the external converter is absent or cannot start, and
@@ -39,23 +39,29 @@ namespace XSConvertToPDFLib
             object obj2 = (object)(CXSConvertToPDFLib.tmpFilePath + CXSConvertToPDFLib.num.ToString() + ".htm");
             Microsoft.Office.Interop.Word.ApplicationClass applicationClass = new Microsoft.Office.Interop.Word.ApplicationClass();
             Document document = (Document)null;
-            document = applicationClass.Documents.Add(ref fileName1, ref obj1, ref obj1, ref obj1);
-            applicationClass.Visible = false;
-            // The whole document body is set to this font before it is saved as HTML, so the HTML
-            // carries that font.
-            document.Range(ref obj1, ref obj1).Font.Name = "黑体";
-            // UTF-8 keeps the CJK font name and text intact in the saved HTML.
-            document.SaveEncoding = Microsoft.Office.Core.MsoEncoding.msoEncodingUTF8;
-            document.SaveAs(ref obj2, ref fileFormat1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1);
-            // The Word copy is discarded without saving; only the .htm written above is used
-            // afterwards.
-            object saveChanges1 = WdSaveOptions.wdDoNotSaveChanges;
-            if (document != null)
-                document.Close(ref saveChanges1, ref obj1, ref obj1);
-            if (applicationClass != null)
-                applicationClass.Quit(ref obj1, ref obj1, ref obj1);
-            document = (Document)null;
-            applicationClass = (Microsoft.Office.Interop.Word.ApplicationClass)null;
+            try
+            {
+                document = applicationClass.Documents.Add(ref fileName1, ref obj1, ref obj1, ref obj1);
+                applicationClass.Visible = false;
+                // The whole document body is set to this font before it is saved as HTML, so the HTML
+                // carries that font.
+                document.Range(ref obj1, ref obj1).Font.Name = "黑体";
+                // UTF-8 keeps the CJK font name and text intact in the saved HTML.
+                document.SaveEncoding = Microsoft.Office.Core.MsoEncoding.msoEncodingUTF8;
+                document.SaveAs(ref obj2, ref fileFormat1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1);
+            }
+            finally
+            {
+                // The Word copy is discarded without saving; only the .htm written above is used
+                // afterwards. This runs after a failed Add or SaveAs too, so Word always quits.
+                object saveChanges1 = WdSaveOptions.wdDoNotSaveChanges;
+                if (document != null)
+                    document.Close(ref saveChanges1, ref obj1, ref obj1);
+                if (applicationClass != null)
+                    applicationClass.Quit(ref obj1, ref obj1, ref obj1);
+                document = (Document)null;
+                applicationClass = (Microsoft.Office.Interop.Word.ApplicationClass)null;
+            }
             string htmlpath = CXSConvertToPDFLib.tmpFilePath + CXSConvertToPDFLib.num.ToString() + ".htm";
             try
             {
@@ -152,15 +158,17 @@ namespace XSConvertToPDFLib
                 return -1;
             }
             // Opening fails with an exception if the converter produced no file.
-            FileStream fileStream1 = new FileStream(str3, FileMode.Open);
-            FileStream fileStream2 = new FileStream(outputfile, FileMode.Create);
-            // Copies in 1 MiB (1048576-byte) chunks; a read returning 0 marks end of file.
-            byte[] buffer = new byte[1048576];
-            int count;
-            while ((count = fileStream1.Read(buffer, 0, 1048576)) > 0)
-                fileStream2.Write(buffer, 0, count);
-            fileStream1.Close();
-            fileStream2.Close();
+            using (FileStream fileStream1 = new FileStream(str3, FileMode.Open))
+            using (FileStream fileStream2 = new FileStream(outputfile, FileMode.Create))
+            {
+                // Copies in 1 MiB (1048576-byte) chunks; a read returning 0 marks end of file.
+                byte[] buffer = new byte[1048576];
+                int count;
+                while ((count = fileStream1.Read(buffer, 0, 1048576)) > 0)
+                    fileStream2.Write(buffer, 0, count);
+                fileStream1.Close();
+                fileStream2.Close();
+            }
             return 0;
         }
 
@@ -437,7 +445,7 @@ namespace XSConvertToPDFLib
             object readOnly = (object)true;
             try
             {
-                object missing1 = (object)htmlfile;
+                object missing1 = (object)path1;
                 string path2 = outputfile;
                 Microsoft.Office.Interop.Word.WdExportFormat exportFormat = Microsoft.Office.Interop.Word.WdExportFormat.wdExportFormatPDF;
                 bool openAfterExport = false;
@@ -452,7 +460,7 @@ namespace XSConvertToPDFLib
                 bool docStructureTags = true;
                 bool bitmapMissingFonts = true;
                 bool useISO19005_1 = false;
-                // Word opens htmlfile itself read-only, not the rewritten temporary copy.
+                // Word opens the rewritten temporary copy read-only, not htmlfile itself.
                 document = applicationClass.Documents.Open(ref missing1, ref obj1, ref readOnly, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1);
                 if (document != null)
                     document.ExportAsFixedFormat(path2, exportFormat, openAfterExport, optimizeFor2, range, from, to, item, includeDocProps, keepIRM, creatBookMarks, docStructureTags, bitmapMissingFonts, useISO19005_1, ref obj1);
