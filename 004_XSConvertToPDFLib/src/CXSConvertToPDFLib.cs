@@ -362,27 +362,24 @@ namespace XSConvertToPDFLib
                 return false;
             }
             Microsoft.Office.Interop.Excel.ApplicationClass applicationClass = new Microsoft.Office.Interop.Excel.ApplicationClass();
-            Workbook workbook = (Workbook)null;
-            string filename1 = excelFilePath;
+            Workbook workbook = null;
             object missing = Type.Missing;
-            string filename2 = outFilePath;
             XlFixedFormatType type = XlFixedFormatType.xlTypePDF;
             XlFixedFormatQuality quality = XlFixedFormatQuality.xlQualityStandard;
-            bool overWrite = false;
-            bool openAfterPublish = true;
-            bool fromPrintArea = false;
-            object workbookOpened = (object)true;
-            object missing1 = Type.Missing;
+            bool openAfterPublish = false;
+            bool includeDocProperties = true;
+            bool ignorePrintAreas = false;
+            object readOnly = true;
             try
             {
                 // The third argument is Open's ReadOnly slot, so the workbook opens read-only.
-                workbook = applicationClass.Workbooks.Open(filename1, missing, workbookOpened, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
+                workbook = applicationClass.Workbooks.Open(excelFilePath, missing, readOnly, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing, missing);
                 if (workbook != null)
-                    workbook.ExportAsFixedFormat(type, (object)filename2, (object)quality, (object)openAfterPublish, (object)fromPrintArea, missing1, missing1, (object)overWrite, missing);
+                    workbook.ExportAsFixedFormat(type, outFilePath, quality, includeDocProperties, ignorePrintAreas, missing, missing, openAfterPublish, missing);
                 else
                     return false;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // Any exception becomes false; the finally block still closes the workbook and
                 // quits Excel.
@@ -393,13 +390,13 @@ namespace XSConvertToPDFLib
                 if (workbook != null)
                 {
                     // false means the workbook is closed without saving changes.
-                    workbook.Close((object)false, missing, missing);
-                    workbook = (Workbook)null;
+                    workbook.Close(false, missing, missing);
+                    workbook = null;
                 }
                 if (applicationClass != null)
                 {
                     applicationClass.Quit();
-                    applicationClass = (Microsoft.Office.Interop.Excel.ApplicationClass)null;
+                    applicationClass = null;
                 }
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
