@@ -33,34 +33,34 @@ namespace XSConvertToPDFLib
                 return 1;
             }
             CXSConvertToPDFLib.num++;
-            object fileName1 = filename;
-            object obj1 = Missing.Value;
-            object fileFormat1 = WdSaveFormat.wdFormatHTML;
-            object obj2 = (object)(CXSConvertToPDFLib.tmpFilePath + CXSConvertToPDFLib.num.ToString() + ".htm");
+            object fileName = filename;
+            object missing = Missing.Value;
+            object fileFormat = WdSaveFormat.wdFormatHTML;
+            object htmlFileName = CXSConvertToPDFLib.tmpFilePath + CXSConvertToPDFLib.num.ToString() + ".htm";
             Microsoft.Office.Interop.Word.ApplicationClass applicationClass = new Microsoft.Office.Interop.Word.ApplicationClass();
-            Document document = (Document)null;
+            Document document = null;
             try
             {
-                document = applicationClass.Documents.Add(ref fileName1, ref obj1, ref obj1, ref obj1);
+                document = applicationClass.Documents.Add(ref fileName, ref missing, ref missing, ref missing);
                 applicationClass.Visible = false;
                 // The whole document body is set to this font before it is saved as HTML, so the HTML
                 // carries that font.
-                document.Range(ref obj1, ref obj1).Font.Name = "黑体";
+                document.Range(ref missing, ref missing).Font.Name = "黑体";
                 // UTF-8 keeps the CJK font name and text intact in the saved HTML.
                 document.SaveEncoding = Microsoft.Office.Core.MsoEncoding.msoEncodingUTF8;
-                document.SaveAs(ref obj2, ref fileFormat1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1);
+                document.SaveAs(ref htmlFileName, ref fileFormat, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
             }
             finally
             {
                 // The Word copy is discarded without saving; only the .htm written above is used
                 // afterwards. This runs after a failed Add or SaveAs too, so Word always quits.
-                object saveChanges1 = WdSaveOptions.wdDoNotSaveChanges;
+                object saveChanges = WdSaveOptions.wdDoNotSaveChanges;
                 if (document != null)
-                    document.Close(ref saveChanges1, ref obj1, ref obj1);
+                    document.Close(ref saveChanges, ref missing, ref missing);
                 if (applicationClass != null)
-                    applicationClass.Quit(ref obj1, ref obj1, ref obj1);
-                document = (Document)null;
-                applicationClass = (Microsoft.Office.Interop.Word.ApplicationClass)null;
+                    applicationClass.Quit(ref missing, ref missing, ref missing);
+                document = null;
+                applicationClass = null;
             }
             string htmlpath = CXSConvertToPDFLib.tmpFilePath + CXSConvertToPDFLib.num.ToString() + ".htm";
             try
@@ -206,18 +206,17 @@ namespace XSConvertToPDFLib
             {
                 return false;
             }
-            bool flag1;
-            object obj1 = Type.Missing;
+            bool converted;
+            object missing = Type.Missing;
             Microsoft.Office.Interop.Word.ApplicationClass applicationClass = new Microsoft.Office.Interop.Word.ApplicationClass();
-            Document document = (Document)null;
-            object reuseIt = (object)true;
+            Document document = null;
+            object readOnly = true;
             try
             {
-                object fileName = (object)officefile;
-                string outputFileName = outputfile;
+                object fileName = officefile;
                 WdExportFormat exportFormat = WdExportFormat.wdExportFormatPDF;
                 bool openAfterExport = false;
-                WdExportOptimizeFor optimizeFor2 = WdExportOptimizeFor.wdExportOptimizeForPrint;
+                WdExportOptimizeFor optimizeFor = WdExportOptimizeFor.wdExportOptimizeForPrint;
                 WdExportRange range = WdExportRange.wdExportAllDocument;
                 // from and to are ignored because the range is the whole document.
                 int from = 0;
@@ -225,17 +224,17 @@ namespace XSConvertToPDFLib
                 WdExportItem item = WdExportItem.wdExportDocumentWithMarkup;
                 bool includeDocProps = true;
                 bool keepIRM = true;
-                WdExportCreateBookmarks creatBookMarks = WdExportCreateBookmarks.wdExportCreateHeadingBookmarks;
+                WdExportCreateBookmarks createBookmarks = WdExportCreateBookmarks.wdExportCreateHeadingBookmarks;
                 bool docStructureTags = true;
                 bool bitmapMissingFonts = true;
                 bool useISO19005_1 = false;
                 // The third argument is Open's ReadOnly slot, so the source opens read-only.
-                document = applicationClass.Documents.Open(ref fileName, ref obj1, ref reuseIt, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1);
+                document = applicationClass.Documents.Open(ref fileName, ref missing, ref readOnly, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
                 if (document != null)
-                    document.ExportAsFixedFormat(outputFileName, exportFormat, openAfterExport, optimizeFor2, range, from, to, item, includeDocProps, keepIRM, creatBookMarks, docStructureTags, bitmapMissingFonts, useISO19005_1, ref obj1);
+                    document.ExportAsFixedFormat(outputfile, exportFormat, openAfterExport, optimizeFor, range, from, to, item, includeDocProps, keepIRM, createBookmarks, docStructureTags, bitmapMissingFonts, useISO19005_1, ref missing);
                 else
                     return false;
-                flag1 = true;
+                converted = true;
             }
             finally
             {
@@ -243,22 +242,22 @@ namespace XSConvertToPDFLib
                 // The exception still reaches the caller.
                 if (document != null)
                 {
-                    object obj2 = (object)WdSaveOptions.wdDoNotSaveChanges;
-                    document.Close(ref obj2, ref obj1, ref obj1);
-                    document = (Document)null;
+                    object saveChanges = WdSaveOptions.wdDoNotSaveChanges;
+                    document.Close(ref saveChanges, ref missing, ref missing);
+                    document = null;
                 }
                 if (applicationClass != null)
                 {
-                    object obj2 = (object)WdSaveOptions.wdDoNotSaveChanges;
-                    applicationClass.Quit(ref obj2, ref obj1, ref obj1);
-                    applicationClass = (Microsoft.Office.Interop.Word.ApplicationClass)null;
+                    object saveChanges = WdSaveOptions.wdDoNotSaveChanges;
+                    applicationClass.Quit(ref saveChanges, ref missing, ref missing);
+                    applicationClass = null;
                 }
                 // Collecting after Quit releases the COM wrappers so the Office process can exit
                 // instead of lingering.
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
             }
-            return flag1;
+            return converted;
         }
 
         /// <summary>
@@ -271,16 +270,13 @@ namespace XSConvertToPDFLib
             {
                 return false;
             }
-            bool flag1;
-            object obj1 = Type.Missing;
+            bool converted;
+            object missing = Type.Missing;
             Microsoft.Office.Interop.Word.ApplicationClass applicationClass = new Microsoft.Office.Interop.Word.ApplicationClass();
-            Document document = (Document)null;
-            object Background = Missing.Value;
-             
+            Document document = null;
             try
             {
-                object fileName = (object)officefile;
-                string outputFileName = outputfile;
+                object fileName = officefile;
                 WdExportFormat exportFormat = WdExportFormat.wdExportFormatPDF;
                 bool openAfterExport = false;
                 WdExportOptimizeFor optimizeFor = WdExportOptimizeFor.wdExportOptimizeForPrint;
@@ -294,15 +290,15 @@ namespace XSConvertToPDFLib
                     item = WdExportItem.wdExportDocumentContent;
                 bool includeDocProps = true;
                 bool keepIRM = true;
-                WdExportCreateBookmarks creatBookMarks = WdExportCreateBookmarks.wdExportCreateHeadingBookmarks;
+                WdExportCreateBookmarks createBookmarks = WdExportCreateBookmarks.wdExportCreateHeadingBookmarks;
                 // When showbookmark is false, the PDF gets no outline; otherwise headings become
                 // bookmarks.
                 if (!showbookmark)
-                    creatBookMarks = WdExportCreateBookmarks.wdExportCreateNoBookmarks;
+                    createBookmarks = WdExportCreateBookmarks.wdExportCreateNoBookmarks;
                 bool docStructureTags = true;
                 bool bitmapMissingFonts = true;
                 bool useISO19005_1 = false;
-                document = applicationClass.Documents.Open(ref fileName, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1);
+                document = applicationClass.Documents.Open(ref fileName, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
                 // OrientationPage true keeps portrait; false switches the active document to
                 // landscape.
                 applicationClass.ActiveDocument.PageSetup.Orientation = WdOrientation.wdOrientPortrait;
@@ -311,7 +307,7 @@ namespace XSConvertToPDFLib
                 // Selection moves into the current page header, so the shape added next belongs to
                 // the header and repeats on every page that uses it.
                 document.Application.ActiveWindow.ActivePane.View.SeekView = WdSeekView.wdSeekCurrentPageHeader;
-                document.Application.Selection.HeaderFooter.Shapes.AddTextEffect(MsoPresetTextEffect.msoTextEffect1, "示例科技", "黑体", 40.0F, MsoTriState.msoFalse, MsoTriState.msoFalse, 0.0F, 0.0F, ref Background).Select(ref Background);
+                document.Application.Selection.HeaderFooter.Shapes.AddTextEffect(MsoPresetTextEffect.msoTextEffect1, "示例科技", "黑体", 40.0F, MsoTriState.msoFalse, MsoTriState.msoFalse, 0.0F, 0.0F, ref missing).Select(ref missing);
                 document.Application.Selection.ShapeRange.Name = "Wp";
                 // Word packs colour as 0xBBGGRR. 32896 is 0x008080, which gives red 0x80, green
                 // 0x80 and blue 0.
@@ -328,8 +324,8 @@ namespace XSConvertToPDFLib
                 document.Application.Selection.ShapeRange.RelativeHorizontalPosition = WdRelativeHorizontalPosition.wdRelativeHorizontalPositionPage;
                 document.Application.Selection.ShapeRange.RelativeVerticalPosition = WdRelativeVerticalPosition.wdRelativeVerticalPositionPage;
                 if (document != null)
-                    document.ExportAsFixedFormat(outputFileName, exportFormat, openAfterExport, optimizeFor, range, from, to, item, includeDocProps, keepIRM, creatBookMarks, docStructureTags, bitmapMissingFonts, useISO19005_1, ref obj1);
-                flag1 = true;
+                    document.ExportAsFixedFormat(outputfile, exportFormat, openAfterExport, optimizeFor, range, from, to, item, includeDocProps, keepIRM, createBookmarks, docStructureTags, bitmapMissingFonts, useISO19005_1, ref missing);
+                converted = true;
             }
             finally
             {
@@ -337,19 +333,19 @@ namespace XSConvertToPDFLib
                 // reach only the PDF and never the source file.
                 if (document != null)
                 {
-                    object obj2 = (object)WdSaveOptions.wdDoNotSaveChanges;
-                    document.Close(ref obj2, ref obj1, ref obj1);
-                    document = (Document)null;
+                    object saveChanges = WdSaveOptions.wdDoNotSaveChanges;
+                    document.Close(ref saveChanges, ref missing, ref missing);
+                    document = null;
                 }
                 if (applicationClass != null)
                 {
-                    applicationClass.Quit(ref obj1, ref obj1, ref obj1);
-                    applicationClass = (Microsoft.Office.Interop.Word.ApplicationClass)null;
+                    applicationClass.Quit(ref missing, ref missing, ref missing);
+                    applicationClass = null;
                 }
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
             }
-            return flag1;
+            return converted;
         }
 
         /// <summary>
@@ -434,55 +430,53 @@ namespace XSConvertToPDFLib
             StreamWriter streamWriter1 = new StreamWriter(path1);
             streamWriter1.Write(str2);
             streamWriter1.Close();
-            bool flag;
-            object obj1 = Type.Missing;
+            bool converted;
+            object missing = Type.Missing;
             Microsoft.Office.Interop.Word.ApplicationClass applicationClass = new Microsoft.Office.Interop.Word.ApplicationClass();
-            Document document = (Document)null;
-            object Background = Missing.Value;
-            object readOnly = (object)true;
+            Document document = null;
+            object readOnly = true;
             try
             {
-                object missing1 = (object)path1;
-                string path2 = outputfile;
-                Microsoft.Office.Interop.Word.WdExportFormat exportFormat = Microsoft.Office.Interop.Word.WdExportFormat.wdExportFormatPDF;
+                object fileName = path1;
+                WdExportFormat exportFormat = WdExportFormat.wdExportFormatPDF;
                 bool openAfterExport = false;
-                Microsoft.Office.Interop.Word.WdExportOptimizeFor optimizeFor2 = Microsoft.Office.Interop.Word.WdExportOptimizeFor.wdExportOptimizeForPrint;
-                Microsoft.Office.Interop.Word.WdExportRange range = Microsoft.Office.Interop.Word.WdExportRange.wdExportAllDocument;
+                WdExportOptimizeFor optimizeFor = WdExportOptimizeFor.wdExportOptimizeForPrint;
+                WdExportRange range = WdExportRange.wdExportAllDocument;
                 int from = 0;
                 int to = 0;
-                Microsoft.Office.Interop.Word.WdExportItem item = Microsoft.Office.Interop.Word.WdExportItem.wdExportDocumentWithMarkup;
+                WdExportItem item = WdExportItem.wdExportDocumentWithMarkup;
                 bool includeDocProps = true;
                 bool keepIRM = true;
-                Microsoft.Office.Interop.Word.WdExportCreateBookmarks creatBookMarks = Microsoft.Office.Interop.Word.WdExportCreateBookmarks.wdExportCreateHeadingBookmarks;
+                WdExportCreateBookmarks createBookmarks = WdExportCreateBookmarks.wdExportCreateHeadingBookmarks;
                 bool docStructureTags = true;
                 bool bitmapMissingFonts = true;
                 bool useISO19005_1 = false;
                 // Word opens the rewritten temporary copy read-only, not htmlfile itself.
-                document = applicationClass.Documents.Open(ref missing1, ref obj1, ref readOnly, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1, ref obj1);
+                document = applicationClass.Documents.Open(ref fileName, ref missing, ref readOnly, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
                 if (document != null)
-                    document.ExportAsFixedFormat(path2, exportFormat, openAfterExport, optimizeFor2, range, from, to, item, includeDocProps, keepIRM, creatBookMarks, docStructureTags, bitmapMissingFonts, useISO19005_1, ref obj1);
+                    document.ExportAsFixedFormat(outputfile, exportFormat, openAfterExport, optimizeFor, range, from, to, item, includeDocProps, keepIRM, createBookmarks, docStructureTags, bitmapMissingFonts, useISO19005_1, ref missing);
                 else
                     return false;
-                flag = true;
+                converted = true;
             }
             finally
             {
                 if (document != null)
                 {
-                    object obj2 = (object)WdSaveOptions.wdDoNotSaveChanges;
-                    document.Close(ref obj2, ref obj1, ref obj1);
-                    document = (Document)null;
+                    object saveChanges = WdSaveOptions.wdDoNotSaveChanges;
+                    document.Close(ref saveChanges, ref missing, ref missing);
+                    document = null;
                 }
                 if (applicationClass != null)
                 {
-                    object obj2 = (object)WdSaveOptions.wdDoNotSaveChanges;
-                    applicationClass.Quit(ref obj2, ref obj1, ref obj1);
-                    applicationClass = (Microsoft.Office.Interop.Word.ApplicationClass)null;
+                    object saveChanges = WdSaveOptions.wdDoNotSaveChanges;
+                    applicationClass.Quit(ref saveChanges, ref missing, ref missing);
+                    applicationClass = null;
                 }
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
             }
-            return flag;
+            return converted;
         }
     }
 }
