@@ -65,29 +65,28 @@ namespace XSConvertToPDFLib
             string htmlpath = CXSConvertToPDFLib.tmpFilePath + CXSConvertToPDFLib.num.ToString() + ".htm";
             try
             {
-                Process process = new Process();
                 // The converter is expected in the system directory; without it the method stops
                 // with -1.
-                string executablfile = Environment.SystemDirectory + "\\XSConvertToPDF.exe";
-                if (!File.Exists(executablfile))
+                string converterPath = Environment.SystemDirectory + "\\XSConvertToPDF.exe";
+                if (!File.Exists(converterPath))
                 {
                     return -1;
                 }
                 ProcessStartInfo processStartInfo = new ProcessStartInfo();
                 processStartInfo.CreateNoWindow = true;
                 processStartInfo.UseShellExecute = false;
-                processStartInfo.FileName = executablfile;
+                processStartInfo.FileName = converterPath;
                 processStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 // Quotes keep paths containing spaces as single arguments: first the source HTML,
                 // then the target PDF.
-                processStartInfo.Arguments = @" " + "\"" + htmlpath + "\"" + " " + "\"" + outputfilename + "\"";
+                processStartInfo.Arguments = " \"" + htmlpath + "\" \"" + outputfilename + "\"";
                 try
                 {
-                    using (Process process1 = System.Diagnostics.Process.Start(processStartInfo))
+                    using (Process process = Process.Start(processStartInfo))
                     {
                         // Blocks until the converter exits. Its exit code is not read, so the
                         // return value does not reflect whether conversion succeeded.
-                        process1.WaitForExit();
+                        process.WaitForExit();
                     }
                 }
                 catch
@@ -95,7 +94,7 @@ namespace XSConvertToPDFLib
                     return -1;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
             return 0;
@@ -111,39 +110,39 @@ namespace XSConvertToPDFLib
             {
                 return 1;
             }
-            StreamReader streamReader1 = new StreamReader(htmlfile);
-            string str1 = streamReader1.ReadToEnd();
-            streamReader1.Close();
+            StreamReader reader = new StreamReader(htmlfile);
+            string html = reader.ReadToEnd();
+            reader.Close();
             // Plain substring replacement: only "yellow" and "Yellow" change, wherever they occur;
             // other capitalisations such as "YELLOW" pass through untouched.
-            string str2 = str1.Replace("yellow", "y.ellow").Replace("Yellow", "Y.ellow");
-            string path1 = CXSConvertToPDFLib.tmpFilePath + "1-temp.htm";
-            string str3 = CXSConvertToPDFLib.tmpFilePath + "XS_TMP_CONVERT_HTML_TO_PDF";
-            StreamWriter streamWriter1 = new StreamWriter(path1);
-            streamWriter1.Write(str2);
-            streamWriter1.Close();
+            string rewrittenHtml = html.Replace("yellow", "y.ellow").Replace("Yellow", "Y.ellow");
+            string tempHtmlPath = CXSConvertToPDFLib.tmpFilePath + "1-temp.htm";
+            string convertedPath = CXSConvertToPDFLib.tmpFilePath + "XS_TMP_CONVERT_HTML_TO_PDF";
+            StreamWriter writer = new StreamWriter(tempHtmlPath);
+            writer.Write(rewrittenHtml);
+            writer.Close();
             try
             {
-                if (string.IsNullOrEmpty(path1) || string.IsNullOrEmpty(outputfile))
+                if (string.IsNullOrEmpty(tempHtmlPath) || string.IsNullOrEmpty(outputfile))
                 {
                     return -1;
                 }
-                string str4 = Environment.SystemDirectory + "\\XSConvertToPDF.exe";
-                if (!File.Exists(str4))
+                string converterPath = Environment.SystemDirectory + "\\XSConvertToPDF.exe";
+                if (!File.Exists(converterPath))
                 {
                     return -1;
                 }
                 ProcessStartInfo processStartInfo = new ProcessStartInfo();
                 processStartInfo.CreateNoWindow = true;
                 processStartInfo.UseShellExecute = false;
-                processStartInfo.FileName = Environment.SystemDirectory + "\\XSConvertToPDF.exe";
+                processStartInfo.FileName = converterPath;
                 processStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 // The converter writes to a fixed temporary name, and the result is then copied to
                 // outputfile below. Concurrent calls share both temporary paths.
-                processStartInfo.Arguments = @" " + "\"" + path1 + "\"" + " " + "\"" + str3 + "\"";
+                processStartInfo.Arguments = " \"" + tempHtmlPath + "\" \"" + convertedPath + "\"";
                 try
                 {
-                    using (Process process = System.Diagnostics.Process.Start(processStartInfo))
+                    using (Process process = Process.Start(processStartInfo))
                     {
                         process.WaitForExit();
                     }
@@ -158,16 +157,16 @@ namespace XSConvertToPDFLib
                 return -1;
             }
             // Opening fails with an exception if the converter produced no file.
-            using (FileStream fileStream1 = new FileStream(str3, FileMode.Open))
-            using (FileStream fileStream2 = new FileStream(outputfile, FileMode.Create))
+            using (FileStream source = new FileStream(convertedPath, FileMode.Open))
+            using (FileStream target = new FileStream(outputfile, FileMode.Create))
             {
                 // Copies in 1 MiB (1048576-byte) chunks; a read returning 0 marks end of file.
                 byte[] buffer = new byte[1048576];
                 int count;
-                while ((count = fileStream1.Read(buffer, 0, 1048576)) > 0)
-                    fileStream2.Write(buffer, 0, count);
-                fileStream1.Close();
-                fileStream2.Close();
+                while ((count = source.Read(buffer, 0, buffer.Length)) > 0)
+                    target.Write(buffer, 0, count);
+                source.Close();
+                target.Close();
             }
             return 0;
         }
@@ -419,17 +418,16 @@ namespace XSConvertToPDFLib
             {
                 return false;
             }
-            StreamReader streamReader1 = new StreamReader(htmlfile);
-            string str1 = streamReader1.ReadToEnd();
-            streamReader1.Close();
+            StreamReader reader = new StreamReader(htmlfile);
+            string html = reader.ReadToEnd();
+            reader.Close();
             // Plain substring replacement, case-sensitive: every "input" and "textarea" changes
             // wherever it appears, including in text and attribute values.
-            string str2 = str1.Replace("input", "in_put").Replace("textarea", "text_area");
-            string path1 = CXSConvertToPDFLib.tmpFilePath + "1-temp.htm";
-            string str3 = CXSConvertToPDFLib.tmpFilePath + "XS_TMP_CONVERT_HTML_TO_PDF";
-            StreamWriter streamWriter1 = new StreamWriter(path1);
-            streamWriter1.Write(str2);
-            streamWriter1.Close();
+            string rewrittenHtml = html.Replace("input", "in_put").Replace("textarea", "text_area");
+            string tempHtmlPath = CXSConvertToPDFLib.tmpFilePath + "1-temp.htm";
+            StreamWriter writer = new StreamWriter(tempHtmlPath);
+            writer.Write(rewrittenHtml);
+            writer.Close();
             bool converted;
             object missing = Type.Missing;
             Microsoft.Office.Interop.Word.ApplicationClass applicationClass = new Microsoft.Office.Interop.Word.ApplicationClass();
@@ -437,7 +435,7 @@ namespace XSConvertToPDFLib
             object readOnly = true;
             try
             {
-                object fileName = path1;
+                object fileName = tempHtmlPath;
                 WdExportFormat exportFormat = WdExportFormat.wdExportFormatPDF;
                 bool openAfterExport = false;
                 WdExportOptimizeFor optimizeFor = WdExportOptimizeFor.wdExportOptimizeForPrint;
