@@ -34,8 +34,7 @@ namespace AxXS_PDFMergeATLLib
 
             // The control's result is passed back unchanged; its meaning is defined by the
             // control.
-            int returnValue = ocx.MergeFile(strPath, passWord);
-            return returnValue;
+            return ocx.MergeFile(strPath, passWord);
         }
 
         public virtual void SetLogFile(string logPath)
