@@ -47,7 +47,7 @@ namespace XSConvertToPDFLib
                 // carries that font.
                 document.Range(ref missing, ref missing).Font.Name = "黑体";
                 // UTF-8 keeps the CJK font name and text intact in the saved HTML.
-                document.SaveEncoding = Microsoft.Office.Core.MsoEncoding.msoEncodingUTF8;
+                document.SaveEncoding = MsoEncoding.msoEncodingUTF8;
                 document.SaveAs(ref htmlFileName, ref fileFormat, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
             }
             finally
